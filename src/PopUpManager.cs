@@ -168,10 +168,10 @@ public class PopUpManager : MonoBehaviour {
 	public void watchVideoYesPressed (){
 		popUpCanvas.gameObject.SetActive (false); 
 		GameObject ScriptManager = GameObject.Find ("ScriptManager");
-		ScriptManager.GetComponent <MainGameUIManager> ().player.GetComponent <Opsive.ThirdPersonController.CharacterRespawner> ().Spawn (); 
 
+		// The player respawns only once the video has been watched
 		GameObject AdsManager = GameObject.Find("AdsInappManager");
-		AdsManager.GetComponent<AdsInappManager>().showRewardedVideo();
+		AdsManager.GetComponent<AdsInappManager>().showRewardedVideo(ScriptManager.GetComponent <MainGameUIManager> ().player.GetComponent <Opsive.ThirdPersonController.CharacterRespawner> ().Spawn);
 	}
 
 	public void WatchVideoNoPressed (){

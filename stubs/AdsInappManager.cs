@@ -4,8 +4,10 @@ using UnityEngine;
 
 public class AdsInappManager : MonoBehaviour
 {
-	public void showRewardedVideo ()
+	// Calls watched once the whole video has been shown
+	public void showRewardedVideo (Action watched)
 	{
 		Console.WriteLine ("Rewarded video shown");
+		watched ();
 	}
 }

@@ -67,6 +67,6 @@ public class PopUpTests : IDisposable
 
 	[Fact]
 	public void VideoRespawnShowsTheVideo () => Assert.Equal (
-		"Watch Video!: Do you want to watch a video to respawn? [watchVideoYesButton watchVideoNoButton]; cash 1000\nPlayer respawned\nRewarded video shown\nNo popup; cash 1000\n",
+		"Watch Video!: Do you want to watch a video to respawn? [watchVideoYesButton watchVideoNoButton]; cash 1000\nRewarded video shown\nPlayer respawned\nNo popup; cash 1000\n",
 		Play ("DisplayVideoSpawnPopup\nwatchVideoYesPressed\n"));
 }
